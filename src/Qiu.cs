@@ -61,7 +61,7 @@ public class Qiu : MonoBehaviour {
 			// A brick's position in the shared parent space is its own local position plus its
 			// row's position.
 			Vector3 v=g[i].transform.localPosition+g[i].transform.parent.localPosition;
-			if (Vector3.Distance(transform.localPosition,v)<55) {
+			if (Vector3.Distance(transform.localPosition,v)<55 && g[i].GetComponent<Zhuan>()!=null) {
 				g [i].GetComponent<Zhuan> ().destoryObj ();
 			}
 		}
