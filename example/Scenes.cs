@@ -63,7 +63,6 @@ public static class Scenes
 		HomePage page = add<HomePage>("HomePage", root);
 		page.tanKuang = tips.gameObject;
 		page.isControllable = true;
-		page.music = page.gameObject.AddComponent<AudioSource>();
 		GameObject erCiQueRen = add<ErCiQueRen>("ErCiQueRen", prefabs).gameObject;
 		for (int type = 0; type < 2; type++)
 		{

@@ -108,12 +108,10 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture;
-		public Rect rect;
-		public Vector2 pivot;
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot };
+			return new Sprite { texture = texture };
 		}
 	}
 
@@ -172,7 +170,6 @@ namespace UnityEngine
 
 	public enum EventType
 	{
-		KeyDown = 4,
 		KeyUp = 5
 	}
 
@@ -198,7 +195,7 @@ namespace UnityEngine
 
 		public bool isKey
 		{
-			get { return type == EventType.KeyDown || type == EventType.KeyUp; }
+			get { return type == EventType.KeyUp; }
 		}
 	}
 
