@@ -45,6 +45,7 @@ public class Qiu : MonoBehaviour {
 
 	}
 	void setInvoke(){
+		isInv=false;
 		if (Vector3.Distance(jiluVect,lastVect)<4) {
 			GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 			baozha();
@@ -101,10 +102,11 @@ public class Qiu : MonoBehaviour {
 		if (other.collider.tag=="qiu") {
 			Vector2 v=GetComponent<Rigidbody2D>().velocity;
 			// If |vx|+|vy| leaves 13..17 after a ball-to-ball hit, this solves for x,y so that
-			// vx+x+vy+y equals 13. It divides by vx+vy, which fails when they cancel.
+			// |vx+x|+|vy+y| equals 13 in the same direction.
 			if (Mathf.Abs(v.x)+Mathf.Abs(v.y)<13 || Mathf.Abs(v.x)+Mathf.Abs(v.y)>17) {
-				float y=(13*v.y-v.y*v.y-v.x*v.y)/(v.x+v.y);
-				float x=13-v.x-v.y-y;
+				float s=Mathf.Abs(v.x)+Mathf.Abs(v.y);
+				float y=(13*v.y-v.y*s)/s;
+				float x=(13*v.x-v.x*s)/s;
 				GetComponent<Rigidbody2D>().velocity=new Vector2(v.x+x,v.y+y);
 			}
 		}

@@ -129,6 +129,11 @@ public class GameTests
 		balls[0].SendMessage("OnCollisionEnter2D", Play.hit(balls[1]));
 		Assert.Equal(13 * 20 / 30f, body.velocity.x, 3);
 		Assert.Equal(13 * 10 / 30f, body.velocity.y, 3);
+		// Going up-left, the direction is kept whatever the signs.
+		body.velocity = new Vector2(-12, 12);
+		balls[0].SendMessage("OnCollisionEnter2D", Play.hit(balls[1]));
+		Assert.Equal(-6.5f, body.velocity.x, 3);
+		Assert.Equal(6.5f, body.velocity.y, 3);
 
 		balls[1].transform.localPosition = new Vector3(800, 0, 0);
 		Engine.Frame();
@@ -148,6 +153,16 @@ public class GameTests
 		Assert.Empty(Play.tagged("qiu"));
 		Assert.True(brick == null);
 		Assert.False(pickup == null);
+
+		// A ball that slows and moves on within the second is checked again when it stalls later.
+		pao = Play.game("no,0,1,1");
+		pao.quedingBtn();
+		Engine.Run(0.5f);
+		Play.tagged("qiu")[0].transform.localPosition += new Vector3(0, 100, 0);
+		Engine.Run(0.7f);
+		Assert.Single(Play.tagged("qiu"));
+		Engine.Run(1);
+		Assert.Empty(Play.tagged("qiu"));
 	}
 
 	[Fact]
