@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class MiaoZhunXian : MonoBehaviour {
 	public GameObject[] dies;
 	/// <summary>
-	/// Starts past every segment index, so all segments stay faint until one reports "stay".
+	/// Past every segment index, so all segments are solid while none reports "stay".
 	/// </summary>
 	int currentNum=37;
 	void Start () {
@@ -22,6 +22,7 @@ public class MiaoZhunXian : MonoBehaviour {
 		}
 		// The first segment still overlapping a collider marks the cut; every segment before it is
 		// drawn solid.
+		currentNum=dies.Length;
 		for (int i = 0; i < dies.Length; i++) {
 			if (dies[i].GetComponent<MiaoZhunXian_Die>().triggerType=="stay") {
 				currentNum=i;

@@ -45,6 +45,7 @@ public class Num01 : MonoBehaviour
         {
             Destroy((GameObject)NumList[i]);
         }
+        NumList.Clear();
         for (int i = 0; i < str.Length; i++)
         {
             GameObject t;
@@ -89,6 +90,7 @@ public class Num01 : MonoBehaviour
         {
             Destroy((GameObject)NumList[i]);
         }
+        NumList.Clear();
         for (int i = 0; i < str.Length; i++)
         {
             GameObject t;
