@@ -72,7 +72,7 @@ public class Qiu : MonoBehaviour {
 		float a = GameObject.FindGameObjectWithTag ("Player").transform.rotation.eulerAngles.z;
 		// Degrees to radians. The launcher's z rotation turns the up vector, so 90° sends the ball
 		// to -x.
-		a = 0.017453292f * a;
+		a = Mathf.Deg2Rad * a;
 		GetComponent<Rigidbody2D>().velocity=new Vector2(-Mathf.Sin(a),Mathf.Cos(a))*speed;
 		isFaShe=true;
 	}
