@@ -74,47 +74,46 @@ public class Windows : MonoBehaviour
                 // With debug assigned, the last released key's code is shown on screen.
                 debug.text = "ddddd:" + e.keyCode.GetHashCode();
             }
-            // GetHashCode on a KeyCode returns its enum integer, so these cases compare against
-            // Unity KeyCode values. Keys not listed are ignored.
-            switch (e.keyCode.GetHashCode())
+            // 10 (line feed) has no KeyCode name. Keys not listed are ignored.
+            switch (e.keyCode)
             {
-                case 273:
+                case KeyCode.UpArrow:
                     addEventdirectionBtn("up");
                     break;
-                case 274:
+                case KeyCode.DownArrow:
                     addEventdirectionBtn("down");
                     break;
-                case 276:
+                case KeyCode.LeftArrow:
                     addEventdirectionBtn("left");
                     break;
-                case 275:
+                case KeyCode.RightArrow:
                     addEventdirectionBtn("right");
                     break;
-                case 330:
+                case KeyCode.JoystickButton0:
                     //手柄按键0
                     addEventEnterBtn();
                     break;
-                case 331:
+                case KeyCode.JoystickButton1:
                     //手柄按键1
                     addEventEscBtn();
                     break;
-                case 8:
+                case KeyCode.Backspace:
                     //退格键
                     addEventEscBtn();
                     break;
-                case 10:
+                case (KeyCode)10:
                     //enter
                     addEventEnterBtn();
                     break;
-                case 27:
+                case KeyCode.Escape:
                     //esc
                     addEventEscBtn();
                     break;
-                case 13:
+                case KeyCode.Return:
                     //enter
                     addEventEnterBtn();
                     break;
-                case 319:
+                case KeyCode.Menu:
                     //菜单键
                     addEventMenuBtn();
                     break;
