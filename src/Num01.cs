@@ -129,7 +129,6 @@ public class Num01 : MonoBehaviour
     GameObject GetNumText(string str)
     {
         // The string is used directly as an index into Nums.
-        GameObject t = (GameObject)Instantiate(Nums[int.Parse(str)]);
-        return t;
+        return Instantiate(Nums[int.Parse(str)]);
     }
 }

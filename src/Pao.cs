@@ -76,7 +76,7 @@ public class Pao : MonoBehaviour {
 		InvokeRepeating ("jiNeng1FaShe", 0, 0.1f);
 	}
 	void jiNeng1FaShe(){
-		GameObject g = Instantiate (qius [0]) as GameObject;
+		GameObject g = Instantiate (qius [0]);
 		g.transform.parent = GameObject.Find ("QiuObj").transform;
 		g.transform.localPosition = new Vector3 (-125, 47, 0);
 		g.transform.localScale = Vector3.one;
@@ -97,28 +97,28 @@ public class Pao : MonoBehaviour {
 		isFaShe = true;
 		miaoZhunXian.SetActive (false);
 		for (int i = 0; i < 10; i++) {
-			GameObject g = Instantiate (qius [0]) as GameObject;
+			GameObject g = Instantiate (qius [0]);
 			g.transform.parent = GameObject.Find ("QiuObj").transform;
 			g.transform.localPosition = new Vector3 (-425, 225, 0);
 			g.transform.localScale = Vector3.one;
 			g.GetComponent<Qiu> ().jiNeng2 ();
 		}
 		for (int i = 0; i < 10; i++) {
-			GameObject g = Instantiate (qius [0]) as GameObject;
+			GameObject g = Instantiate (qius [0]);
 			g.transform.parent = GameObject.Find ("QiuObj").transform;
 			g.transform.localPosition = new Vector3 (182, 225, 0);
 			g.transform.localScale = Vector3.one;
 			g.GetComponent<Qiu> ().jiNeng2 ();
 		}
 		for (int i = 0; i < 10; i++) {
-			GameObject g = Instantiate (qius [0]) as GameObject;
+			GameObject g = Instantiate (qius [0]);
 			g.transform.parent = GameObject.Find ("QiuObj").transform;
 			g.transform.localPosition = new Vector3 (-250, -80, 0);
 			g.transform.localScale = Vector3.one;
 			g.GetComponent<Qiu> ().jiNeng2 ();
 		}
 		for (int i = 0; i < 10; i++) {
-			GameObject g = Instantiate (qius [0]) as GameObject;
+			GameObject g = Instantiate (qius [0]);
 			g.transform.parent = GameObject.Find ("QiuObj").transform;
 			g.transform.localPosition = new Vector3 (-5, -80, 0);
 			g.transform.localScale = Vector3.one;
@@ -127,7 +127,7 @@ public class Pao : MonoBehaviour {
 		faSheOver = true;
 	}
 	void faSheZidan(){
-		GameObject g = Instantiate (qius [0]) as GameObject;
+		GameObject g = Instantiate (qius [0]);
 		g.transform.parent = GameObject.Find ("QiuObj").transform;
 		g.transform.localPosition = new Vector3 (transform.localPosition.x, -278, 0);
 		g.transform.localScale = Vector3.one;

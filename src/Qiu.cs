@@ -53,7 +53,7 @@ public class Qiu : MonoBehaviour {
 		}
 	}
 	public void baozha(){
-		GameObject effect1=Instantiate(effect)as GameObject;
+		GameObject effect1=Instantiate(effect);
 		effect1.transform.parent=gameObject.transform.parent;
 		effect1.transform.localPosition=transform.localPosition;
 		effect1.transform.localScale=Vector3.one;

@@ -13,7 +13,7 @@ public class TuZi : MonoBehaviour {
 	
 	}
 	public void createTishi(){
-		GameObject item = GameObject.Instantiate (tishi)as GameObject;
+		GameObject item = GameObject.Instantiate (tishi);
 		item.transform.parent = transform;
 		item.transform.localScale = Vector3.one;
 		item.transform.localPosition = Vector3.zero;

@@ -67,7 +67,7 @@ public class Zhuan : MonoBehaviour {
 		}
 	}
 	public void destoryObj(){
-		GameObject effect1=Instantiate(effect)as GameObject;
+		GameObject effect1=Instantiate(effect);
 		effect1.transform.parent=gameObject.transform.parent;
 		effect1.transform.localPosition=transform.localPosition;
 		effect1.transform.localScale=Vector3.one;

@@ -31,7 +31,7 @@ public class ZhuanKuaiObj : MonoBehaviour {
 					// Unknown names are skipped; matching takes the first prefab whose name
 					// matches.
 					if (ss[0]==zhuans[j].name) {
-						GameObject g=Instantiate(zhuans[j])as GameObject;
+						GameObject g=Instantiate(zhuans[j]);
 						g.transform.parent=transform;
 						g.transform.localScale=Vector3.one;
 						g.transform.localPosition=new Vector3(int.Parse(ss[1]),int.Parse(ss[2]),0);
@@ -89,7 +89,7 @@ public class ZhuanKuaiObj : MonoBehaviour {
 						index=Random.Range(0,zhuans.Length);
 					}
 				}
-				GameObject g=Instantiate(zhuans[index])as GameObject;
+				GameObject g=Instantiate(zhuans[index]);
 				g.transform.parent=transform;
 				g.transform.localScale=Vector3.one;
 				g.transform.localPosition=new Vector3(-372+61*i,0,0);
