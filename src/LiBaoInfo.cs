@@ -28,10 +28,10 @@ public class LiBaoInfo : MonoBehaviour
 	void Start () {
         // The catalogue price replaces the Inspector JiaGe. If the code is unknown, the Inspector
         // value stays. int.Parse throws if price is not an integer.
-        ItemsInfo temp = GameInfoController.getItemInfoForKey(code);
-        if (temp != null)
+        ItemsInfo info = GameInfoController.getItemInfoForKey(code);
+        if (info != null)
         {
-            JiaGe = int.Parse(temp.price);
+            JiaGe = int.Parse(info.price);
         }
         if (jiaGeKuang != null)
         {

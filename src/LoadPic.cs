@@ -17,19 +17,18 @@ public class LoadPic : MonoBehaviour {
 	
 	}
     /// <summary>
-    /// url is a Resources path without extension. A missing texture makes tex2D2 null, and
+    /// url is a Resources path without extension. A missing texture loads as null, and
     /// Sprite.Create then fails.
     /// </summary>
     public void loadPic(string url)
     {
         pic = GetComponent<Image>();
         pic.sprite = null;
-        Texture2D tex2D2 = Resources.Load(url, typeof(Texture2D)) as Texture2D;
+        Texture2D texture = Resources.Load(url, typeof(Texture2D)) as Texture2D;
         // Pivot (0,0) is the texture's bottom-left corner. The Image is resized to the texture's
         // pixel size.
-        Sprite support = Sprite.Create(tex2D2, new Rect(0, 0, tex2D2.width, tex2D2.height), new Vector2(0, 0));
-        pic.sprite = support;
-        pic.rectTransform.sizeDelta = new Vector2(tex2D2.width, tex2D2.height);
+        pic.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0));
+        pic.rectTransform.sizeDelta = new Vector2(texture.width, texture.height);
 
     }
 }
