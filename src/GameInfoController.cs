@@ -75,7 +75,6 @@ public class GameInfoController
         ItemsInfo ii;
         if(items.TryGetValue(key, out ii))
         {
-            ii = items[key];
             return ii;
         }
         return null;

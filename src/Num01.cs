@@ -18,7 +18,7 @@ public class Num01 : MonoBehaviour
     /// <summary>
     /// 目前送显的数字
     /// </summary>
-    System.Collections.ArrayList NumList = new ArrayList();
+    ArrayList NumList = new ArrayList();
     /// <summary>
     /// 缩放
     /// </summary>
